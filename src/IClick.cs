@@ -1,0 +1,6 @@
+/// <summary>
+/// A widget whose Button calls OnClick, wired in the scene.
+/// </summary>
+public interface IClick {
+    void OnClick();
+}
