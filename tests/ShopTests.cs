@@ -51,7 +51,9 @@ public class ShopTests : GameTest {
     [Fact]
     public void PaidStoreGrantsThroughTheTileAndRemoveAdsHidesIt() {
         StoreBilling.SetPaidForTest(true);
-        StoreClass.storeClass.DoIapPurchase("remove.ads");
+        OpenShopOnCoins();
+        Click("btnTab1");
+        Buy("remove.ads");
         Assert.True(PlayerManager.Instance.RemoveAds);
         Assert.False(Tile("remove.ads").gameObject.activeSelf);
         Assert.Equal("Ads removed", TextAt("txtTusi"));
