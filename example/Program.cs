@@ -40,7 +40,7 @@ public static class Program {
                 Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
                 return "";
             case "send":
-                GameObject target = Engine.Objects().FirstOrDefault(go => Ends(go, words[1]));
+                GameObject target = Find(words[1]);
                 if (target == null) return "nothing at " + words[1];
                 target.SendMessage(words[2]);
                 return "";
@@ -56,6 +56,11 @@ public static class Program {
 
     static bool Ends(GameObject go, string path) {
         return ("/" + PathOf(go)).EndsWith("/" + path);
+    }
+
+    /// <summary>The first object whose path ends with path, or null.</summary>
+    public static GameObject Find(string path) {
+        return Engine.Objects().FirstOrDefault(go => Ends(go, path));
     }
 
     /// <summary>

@@ -23,7 +23,7 @@ public static class Scenes {
     }
 
     static T Make<T>(string name) where T : Component {
-        T c = Go(name, null).AddComponent<T>();
+        T c = Add<T>(name, null);
         Fill(c);
         return c;
     }
@@ -32,7 +32,7 @@ public static class Scenes {
     /// A component on a new root whose UI field (UIGameObject by default) holds its widgets.
     /// </summary>
     static T Panel<T>(string name, bool shown, string uiField = "UIGameObject") where T : Component {
-        T c = Go(name, null).AddComponent<T>();
+        T c = Add<T>(name, null);
         typeof(T).GetField(uiField).SetValue(c, Go("UI", c.transform, shown));
         return c;
     }
@@ -174,7 +174,7 @@ public static class Scenes {
         }
         Fill(shop, shop.UIGameObject);
 
-        Go("FPS", null).AddComponent<ShowFPS>();
+        Add<ShowFPS>("FPS", null);
     }
 
     static void Game() {

@@ -41,11 +41,12 @@ public abstract class GameTest {
         return played;
     }
 
-    protected static GameObject Find(string path) {
-        return Engine.Objects().First(go => ("/" + Program.PathOf(go)).EndsWith("/" + path));
+    protected static string TextAt(string path) {
+        return Program.Find(path).GetComponent<Text>().text;
     }
 
-    protected static string TextAt(string path) {
-        return Find(path).GetComponent<Text>().text;
+    protected static void OpenMap() {
+        Click("btnMap");
+        Frames(1);
     }
 }

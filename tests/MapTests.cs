@@ -8,11 +8,6 @@ public class MapTests : GameTest {
         get { return PanelBase<MapView>.Instance; }
     }
 
-    static void OpenMap() {
-        Click("btnMap");
-        Frames(1);
-    }
-
     [Fact]
     public void OpeningAnEpisodeListsItsLevelsAsTheDataSays() {
         OpenMap();

@@ -4,8 +4,7 @@ using Xunit;
 
 public class RaceTests : GameTest {
     static void Play() {
-        Click("btnMap");
-        Frames(1);
+        OpenMap();
         Click("btnNext");
         Frames(0.3f);
         Click("btnPlay");

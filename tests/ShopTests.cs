@@ -15,8 +15,7 @@ public class ShopTests : GameTest {
     }
 
     static void OpenShopOnCoins() {
-        Click("btnMap");
-        Frames(1);
+        OpenMap();
         Click("btnGetCoins");
     }
 
@@ -34,8 +33,7 @@ public class ShopTests : GameTest {
 
     [Fact]
     public void TooFewDiamondsOrAnUnpaidStoreBuyNothing() {
-        Click("btnMap");
-        Frames(1);
+        OpenMap();
         Click("btnGetNos");
         Buy("nitro.big");
         Assert.Equal("Not enough diamonds", TextAt("txtTusi"));
