@@ -385,13 +385,21 @@ public class MapView : PanelBase<MapView>
     {
         episodeIndex = episodeId;
 
-        var add1 = txtExamName.gameObject.AddComponent<UIWjTextInt>();
+        var add1 = txtExamName.GetComponent<UIWjTextInt>();
+        if (add1 == null)
+            add1 = txtExamName.gameObject.AddComponent<UIWjTextInt>();
         add1.Init(MapManager.Instance.Episodes[episodeId].episode_name);
-        var add2= txtLevelName.gameObject.AddComponent<UIWjTextInt>();
+        var add2 = txtLevelName.GetComponent<UIWjTextInt>();
+        if (add2 == null)
+            add2 = txtLevelName.gameObject.AddComponent<UIWjTextInt>();
         add2.Init(MapManager.Instance.Episodes[episodeId].exam_level_name);
-        var add3 = txtExemDes.gameObject.AddComponent<UIWjTextInt>();
+        var add3 = txtExemDes.GetComponent<UIWjTextInt>();
+        if (add3 == null)
+            add3 = txtExemDes.gameObject.AddComponent<UIWjTextInt>();
         add3.Init(MapManager.Instance.Episodes[episodeId].exam_des);
-        var add4 =  txtDes.gameObject.AddComponent<UIWjTextInt>();
+        var add4 = txtDes.GetComponent<UIWjTextInt>();
+        if (add4 == null)
+            add4 = txtDes.gameObject.AddComponent<UIWjTextInt>();
         add4.Init(MapManager.Instance.Episodes[episodeId].ExamMap.des);
 
         // exam_sceneid must be a valid index into examMapSprites.
@@ -476,7 +484,9 @@ public class MapView : PanelBase<MapView>
         // currentMapIndexIn must be below the number of listed rows, or this indexing throws.
         imgCurrentMap.transform.parent = mapList[MapManager.Instance.Episodes[Episodeid].currentMapIndexIn].transform;
         imgCurrentMap.transform.localPosition = Vector3.zero;
-        var add = txtEpisodeName.gameObject.AddComponent<UIWjTextInt>();
+        var add = txtEpisodeName.GetComponent<UIWjTextInt>();
+        if (add == null)
+            add = txtEpisodeName.gameObject.AddComponent<UIWjTextInt>();
         add.Init(MapManager.Instance.Episodes[Episodeid].episode_name);
         StartCoroutine(SetLevelCotiner());
     }
