@@ -356,7 +356,7 @@ public class MapView : PanelBase<MapView>
             if (!PlayerManager.Instance.GetTickets(MapManager.Instance.Episodes[episodeIndex].exam_price))
             {
                 SoundManager.Instance.PlayAudio("wrong");
-                MessageWindow.Instance.ShowMessageTangKuang(string.Format(string.Format("Insufficient {0}, want to buy?", "Diamond")), () => {
+                MessageWindow.Instance.ShowMessageTangKuang(string.Format("Insufficient {0}, want to buy?", "Diamond"), () => {
                     PanelBase<ShopView>.Instance.ShowShopPanel(0);
                 });
                 return;
@@ -423,7 +423,6 @@ public class MapView : PanelBase<MapView>
     {
         yield return 1f;
         float distanceX = centre.transform.position.x - imgCurrentEpisode.transform.position.x;
-        float distanceY = centre.transform.position.y - imgCurrentEpisode.transform.position.y;
         Vector3 form = mapContainer.transform.position;
         Vector3 to = mapContainer.transform.position + new Vector3(distanceX, 0, 0);
         float timer = 0f;
@@ -471,7 +470,7 @@ public class MapView : PanelBase<MapView>
         levelContainer.sizeDelta = new Vector2(levelContainer.sizeDelta.x, cellHeight * mapData.Count);
         for (int i = 0; i < mapData.Count; i++)
         {
-            GameObject cell = GameObject.Instantiate(selectMap) as GameObject;
+            GameObject cell = GameObject.Instantiate(selectMap);
             cell.transform.parent = levelContainer;
             cell.transform.localScale = Vector3.one;
             MapSelelct mapSelect = cell.GetComponent<MapSelelct>();

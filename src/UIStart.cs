@@ -57,7 +57,6 @@ public class UIStart : MonoBehaviour {
         // screen is dark.
         yield return new WaitForSeconds(GamePlay.Instance.cls.current.timer);
         StartCoroutine(ImageAlphaa());
-        Color temp=new Color(1,1,1,0);
         yield return ws05;
         GamePlay.Instance.cls.cameraTran.gameObject.SetActive(false);
         Destroy(GamePlay.Instance.cls.gameObject);
