@@ -98,7 +98,7 @@ public class Bonus : MonoBehaviour {
     IEnumerator StartBounsX() {
         minx = -742;
         float timer = 0;
-        float s = Random.Range(200, 400);
+        float peakSpeed = Random.Range(200, 400);
         float speed = 0;
         int t = Random.Range(5, 8);
         while (timer <= t) {
@@ -106,7 +106,7 @@ public class Bonus : MonoBehaviour {
             timer += Time.deltaTime;
             // The curve ac maps normalised time 0..1 to a speed factor, scaled by a random peak
             // speed of 200 to 399.
-            speed = ac.Evaluate(timer / t) * s;
+            speed = ac.Evaluate(timer / t) * peakSpeed;
             for (int i = 0; i < imgBonus.Length; i++) {
                 imgBonus[i].rectTransform.Translate(Vector3.left * Time.deltaTime * speed);
             }
@@ -139,8 +139,8 @@ public class Bonus : MonoBehaviour {
     void CheckX() {
         int minindex = 0;
         for (int i = 0; i < imgBonus.Length; i++) {
-            float temp = Vector3.Distance(check.transform.position, imgBonus[i].transform.position);
-            if (temp < Vector3.Distance(check.transform.position, imgBonus[minindex].transform.position)) {
+            float distance = Vector3.Distance(check.transform.position, imgBonus[i].transform.position);
+            if (distance < Vector3.Distance(check.transform.position, imgBonus[minindex].transform.position)) {
                 minindex = i;
             }
         }
@@ -153,13 +153,13 @@ public class Bonus : MonoBehaviour {
     /// </summary>
     IEnumerator StartBounsRotate() {
         float timer = 0;
-        float s = Random.Range(1200, 1600);
+        float peakSpeed = Random.Range(1200, 1600);
         float speed = 0;
         int t = Random.Range(8, 12);
         while (timer <= t) {
             yield return 1f;
             timer += Time.deltaTime;
-            speed = ac.Evaluate(timer / t) * s;
+            speed = ac.Evaluate(timer / t) * peakSpeed;
             imgBonus[0].transform.parent.transform.Rotate(Vector3.forward, speed * Time.deltaTime);
         }
         CheckAngle();

@@ -110,8 +110,8 @@ public class MapView : PanelBase<MapView>
         // so the two arrays must not be longer than Episodes.
         for (int i = 0; i < txtEpisodeNames.Length; i++)
         {
-            var add= txtEpisodeNames[i].gameObject.AddComponent<UIWjTextInt>();
-            add.Init(MapManager.Instance.Episodes[i].episode_name);
+            var uiw = txtEpisodeNames[i].gameObject.AddComponent<UIWjTextInt>();
+            uiw.Init(MapManager.Instance.Episodes[i].episode_name);
             imgEpisodeLocked[i].gameObject.SetActive(MapManager.Instance.Episodes[i].EpisodeLocked);
         }
 
@@ -385,22 +385,22 @@ public class MapView : PanelBase<MapView>
     {
         episodeIndex = episodeId;
 
-        var add1 = txtExamName.GetComponent<UIWjTextInt>();
-        if (add1 == null)
-            add1 = txtExamName.gameObject.AddComponent<UIWjTextInt>();
-        add1.Init(MapManager.Instance.Episodes[episodeId].episode_name);
-        var add2 = txtLevelName.GetComponent<UIWjTextInt>();
-        if (add2 == null)
-            add2 = txtLevelName.gameObject.AddComponent<UIWjTextInt>();
-        add2.Init(MapManager.Instance.Episodes[episodeId].exam_level_name);
-        var add3 = txtExemDes.GetComponent<UIWjTextInt>();
-        if (add3 == null)
-            add3 = txtExemDes.gameObject.AddComponent<UIWjTextInt>();
-        add3.Init(MapManager.Instance.Episodes[episodeId].exam_des);
-        var add4 = txtDes.GetComponent<UIWjTextInt>();
-        if (add4 == null)
-            add4 = txtDes.gameObject.AddComponent<UIWjTextInt>();
-        add4.Init(MapManager.Instance.Episodes[episodeId].ExamMap.des);
+        var uiwExamName = txtExamName.GetComponent<UIWjTextInt>();
+        if (uiwExamName == null)
+            uiwExamName = txtExamName.gameObject.AddComponent<UIWjTextInt>();
+        uiwExamName.Init(MapManager.Instance.Episodes[episodeId].episode_name);
+        var uiwLevelName = txtLevelName.GetComponent<UIWjTextInt>();
+        if (uiwLevelName == null)
+            uiwLevelName = txtLevelName.gameObject.AddComponent<UIWjTextInt>();
+        uiwLevelName.Init(MapManager.Instance.Episodes[episodeId].exam_level_name);
+        var uiwExamDes = txtExemDes.GetComponent<UIWjTextInt>();
+        if (uiwExamDes == null)
+            uiwExamDes = txtExemDes.gameObject.AddComponent<UIWjTextInt>();
+        uiwExamDes.Init(MapManager.Instance.Episodes[episodeId].exam_des);
+        var uiwDes = txtDes.GetComponent<UIWjTextInt>();
+        if (uiwDes == null)
+            uiwDes = txtDes.gameObject.AddComponent<UIWjTextInt>();
+        uiwDes.Init(MapManager.Instance.Episodes[episodeId].ExamMap.des);
 
         // exam_sceneid must be a valid index into examMapSprites.
         imgExamMap.sprite = examMapSprites[MapManager.Instance.Episodes[episodeId].exam_sceneid];
@@ -423,7 +423,7 @@ public class MapView : PanelBase<MapView>
     {
         yield return 1f;
         float distanceX = centre.transform.position.x - imgCurrentEpisode.transform.position.x;
-        Vector3 form = mapContainer.transform.position;
+        Vector3 from = mapContainer.transform.position;
         Vector3 to = mapContainer.transform.position + new Vector3(distanceX, 0, 0);
         float timer = 0f;
         float t = 0.2f;
@@ -432,7 +432,7 @@ public class MapView : PanelBase<MapView>
             timer += Time.deltaTime;
             // On the last frame timer / t can go past 1, and Vector3.Lerp clamps it, so the
             // container stops exactly at the target. At 60 fps, 0.2 seconds is about 12 frames.
-            mapContainer.transform.position = Vector3.Lerp(form, to, timer / t);
+            mapContainer.transform.position = Vector3.Lerp(from, to, timer / t);
             yield return null;
         }
     }
@@ -483,10 +483,10 @@ public class MapView : PanelBase<MapView>
         // currentMapIndexIn must be below the number of listed rows, or this indexing throws.
         imgCurrentMap.transform.parent = mapList[MapManager.Instance.Episodes[Episodeid].currentMapIndexIn].transform;
         imgCurrentMap.transform.localPosition = Vector3.zero;
-        var add = txtEpisodeName.GetComponent<UIWjTextInt>();
-        if (add == null)
-            add = txtEpisodeName.gameObject.AddComponent<UIWjTextInt>();
-        add.Init(MapManager.Instance.Episodes[Episodeid].episode_name);
+        var uiw = txtEpisodeName.GetComponent<UIWjTextInt>();
+        if (uiw == null)
+            uiw = txtEpisodeName.gameObject.AddComponent<UIWjTextInt>();
+        uiw.Init(MapManager.Instance.Episodes[Episodeid].episode_name);
         StartCoroutine(SetLevelCotiner());
     }
 

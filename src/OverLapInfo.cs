@@ -6,12 +6,12 @@ public class OverLapInfo : MonoBehaviour {
     public Text time;
     public Text useNosAndCrash;
     /// <summary>
-    /// obj must be a LapdateArgs, otherwise temp is null and the first access throws.
+    /// obj must be a LapdateArgs, otherwise args is null and the first access throws.
     /// </summary>
     public void Show(object obj) {
-        LapdateArgs temp = obj as LapdateArgs;
-        lap.text = "Lap" + temp.lap;
-        time.text = Help.FormatSeconds(temp.time);
-        useNosAndCrash.text = string.Format("N2O used {0},Crash {1}", temp.useNosNum, temp.crashNum);
+        LapdateArgs args = obj as LapdateArgs;
+        lap.text = "Lap" + args.lap;
+        time.text = Help.FormatSeconds(args.time);
+        useNosAndCrash.text = string.Format("N2O used {0},Crash {1}", args.useNosNum, args.crashNum);
     }
 }

@@ -132,23 +132,23 @@ public class UIStart : MonoBehaviour {
     /// </summary>
     IEnumerator ImageAlpha() {
         float time = 0;
-        Color form = new Color(0, 0, 0, 0);
+        Color from = new Color(0, 0, 0, 0);
         Color to = new Color(0, 0, 0, 1);
         while (time < 0.5f) {
             yield return 1f;
             time += Time.deltaTime;
-            image.color = Color.Lerp(form, to, time / 0.5f);
+            image.color = Color.Lerp(from, to, time / 0.5f);
         }
     }
 
     IEnumerator ImageAlphaBlack() {
         float time = 0;
-        Color form = new Color(0, 0, 0, 1);
+        Color from = new Color(0, 0, 0, 1);
         Color to = new Color(0, 0, 0, 0);
         while (time < 0.3f) {
             yield return 1f;
             time += Time.deltaTime;
-            image.color = Color.Lerp(form, to, time / 0.3f);
+            image.color = Color.Lerp(from, to, time / 0.3f);
         }
     }
 
@@ -157,18 +157,18 @@ public class UIStart : MonoBehaviour {
     /// </summary>
     IEnumerator ImageAlphaa() {
         float time = 0;
-        Color form = new Color(0, 0, 0, 0);
+        Color from = new Color(0, 0, 0, 0);
         Color to = new Color(0, 0, 0, 1);
         while (time < 0.5f) {
             yield return 1f;
             time += Time.deltaTime;
-            image.color = Color.Lerp(form, to, time / 0.5f);
+            image.color = Color.Lerp(from, to, time / 0.5f);
         }
         time = 0;
         while (time < 0.5f) {
             yield return 1f;
             time += Time.deltaTime;
-            image.color = Color.Lerp(to, form, time / 0.5f);
+            image.color = Color.Lerp(to, from, time / 0.5f);
         }
     }
 }
