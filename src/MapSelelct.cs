@@ -34,10 +34,7 @@ public class MapSelelct : MonoBehaviour, IClick {
         mapSprite.sprite = map;
         sceneName.text = modename;
 
-        UIWjTextInt uiw = levelName.GetComponent<UIWjTextInt>();
-        if (uiw == null) {
-            uiw = levelName.gameObject.AddComponent<UIWjTextInt>();
-        }
+        UIWjTextInt uiw = UIWjTextInt.GetOrAdd(levelName);
 
         uiw.Init(levelname);
         // The best-time panel is shown only for played levels; the unlocked, not-played branch

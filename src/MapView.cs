@@ -385,22 +385,10 @@ public class MapView : PanelBase<MapView>
     {
         episodeIndex = episodeId;
 
-        var uiwExamName = txtExamName.GetComponent<UIWjTextInt>();
-        if (uiwExamName == null)
-            uiwExamName = txtExamName.gameObject.AddComponent<UIWjTextInt>();
-        uiwExamName.Init(MapManager.Instance.Episodes[episodeId].episode_name);
-        var uiwLevelName = txtLevelName.GetComponent<UIWjTextInt>();
-        if (uiwLevelName == null)
-            uiwLevelName = txtLevelName.gameObject.AddComponent<UIWjTextInt>();
-        uiwLevelName.Init(MapManager.Instance.Episodes[episodeId].exam_level_name);
-        var uiwExamDes = txtExemDes.GetComponent<UIWjTextInt>();
-        if (uiwExamDes == null)
-            uiwExamDes = txtExemDes.gameObject.AddComponent<UIWjTextInt>();
-        uiwExamDes.Init(MapManager.Instance.Episodes[episodeId].exam_des);
-        var uiwDes = txtDes.GetComponent<UIWjTextInt>();
-        if (uiwDes == null)
-            uiwDes = txtDes.gameObject.AddComponent<UIWjTextInt>();
-        uiwDes.Init(MapManager.Instance.Episodes[episodeId].ExamMap.des);
+        UIWjTextInt.GetOrAdd(txtExamName).Init(MapManager.Instance.Episodes[episodeId].episode_name);
+        UIWjTextInt.GetOrAdd(txtLevelName).Init(MapManager.Instance.Episodes[episodeId].exam_level_name);
+        UIWjTextInt.GetOrAdd(txtExemDes).Init(MapManager.Instance.Episodes[episodeId].exam_des);
+        UIWjTextInt.GetOrAdd(txtDes).Init(MapManager.Instance.Episodes[episodeId].ExamMap.des);
 
         // exam_sceneid must be a valid index into examMapSprites.
         imgExamMap.sprite = examMapSprites[MapManager.Instance.Episodes[episodeId].exam_sceneid];
@@ -483,10 +471,7 @@ public class MapView : PanelBase<MapView>
         // currentMapIndexIn must be below the number of listed rows, or this indexing throws.
         imgCurrentMap.transform.parent = mapList[MapManager.Instance.Episodes[Episodeid].currentMapIndexIn].transform;
         imgCurrentMap.transform.localPosition = Vector3.zero;
-        var uiw = txtEpisodeName.GetComponent<UIWjTextInt>();
-        if (uiw == null)
-            uiw = txtEpisodeName.gameObject.AddComponent<UIWjTextInt>();
-        uiw.Init(MapManager.Instance.Episodes[Episodeid].episode_name);
+        UIWjTextInt.GetOrAdd(txtEpisodeName).Init(MapManager.Instance.Episodes[Episodeid].episode_name);
         StartCoroutine(SetLevelCotiner());
     }
 
